@@ -231,7 +231,6 @@ public class Drag1 : MonoBehaviour
         if (ActionUpEvent != null)
             ActionUpEvent();
         gameObject.transform.position = GameManager.Instance.OldPos;
-        StartCoroutine(Inst_destroy_Particles());
     }
 
     void moveOutOfcamera()
