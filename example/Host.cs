@@ -46,6 +46,7 @@ public static class Host
         string rest = string.Join(" ", words.Skip(1));
         KeyCode key;
         int index;
+        int trailing;
         if (words[0] == "load")
         {
             if (int.TryParse(rest, out index))
@@ -62,10 +63,10 @@ public static class Host
             Engine.Step();
             Input.held.Remove(key);
         }
-        else if (Trailing.TryGetValue(words[0], out index))
+        else if (Trailing.TryGetValue(words[0], out trailing))
         {
             // The object's name is what stands between the command and its last words.
-            GameObject target = Find(string.Join(" ", words.Skip(1).Take(words.Length - 1 - index)));
+            GameObject target = Find(string.Join(" ", words.Skip(1).Take(words.Length - 1 - trailing)));
             if (target != null)
                 Act(words, target);
         }

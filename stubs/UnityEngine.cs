@@ -63,7 +63,7 @@ namespace UnityEngine
             {
                 if (!Alive(routine.owner))
                     routines.Remove(routine);
-                else if (routine.due <= Time.time + 0.001f)
+                else if (Due(routine.due))
                 {
                     routines.Remove(routine);
                     Resume(routine);
@@ -73,7 +73,7 @@ namespace UnityEngine
             {
                 if (!Alive(repeat.owner))
                     repeats.Remove(repeat);
-                else if (repeat.due <= Time.time + 0.001f)
+                else if (Due(repeat.due))
                 {
                     repeat.due += repeat.rate;
                     Send(repeat.owner, repeat.method, null);
@@ -98,6 +98,12 @@ namespace UnityEngine
             Console.WriteLine("load " + name);
             if (build != null)
                 build(name);
+        }
+
+        /// <summary>Game time is a count of frames, so a due time may be a rounding short of it.</summary>
+        static bool Due(float due)
+        {
+            return due <= Time.time + 0.001f;
         }
 
         static bool Alive(MonoBehaviour owner)
@@ -200,7 +206,7 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : Component
         {
-            return GetComponents<T>().FirstOrDefault();
+            return components.OfType<T>().FirstOrDefault();
         }
 
         public T[] GetComponents<T>() where T : Component
