@@ -216,7 +216,6 @@ public class Drag1 : MonoBehaviour
                                 iTween.MoveTo(gameObject, iTween.Hash("x", -0.834f, "y", -1.67f, "islocal", true, "time", 0.5f, "easetype", iTween.EaseType.linear,
                                "looptype", iTween.LoopType.pingPong));
                                 FindObjectOfType<SceneOne>().outofcameraSteer();
-                               FindObjectOfType<soundManager>().PlayMixtureMachineSound();
                             }
                         }
                     }

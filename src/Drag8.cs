@@ -63,9 +63,9 @@ public class Drag8 : MonoBehaviour
 								// so it still matches after the spoon leaves that bowl.
 								if (tagg == "bowl2") {
 									if (gameObject.transform.name == "spoon") {
-										if(gameObject.transform.position.x>-2.33f){
+										if(gameObject.transform.position.x<-2.33f){
 										gameObject.transform.position=new Vector2(-2.33f,gameObject.transform.position.y);}
-										if(gameObject.transform.position.x<-.28f){
+										if(gameObject.transform.position.x>-.28f){
 										gameObject.transform.position=new Vector2(-.28f,gameObject.transform.position.y);}
 										if(gameObject.transform.position.y>-.45f){
 											gameObject.transform.position=new Vector2(gameObject.transform.position.x,-.45f);}
@@ -80,12 +80,13 @@ public class Drag8 : MonoBehaviour
 										FindObjectOfType<SceneEight> ().wait1 ();
 										sosF = false;
 										pasteF = true;
+										paniF = true;
 									}
 									if (tagg == "bowl1") {
 									if (gameObject.transform.name == "spoon") {
-										if(gameObject.transform.position.x<0.3f){
+										if(gameObject.transform.position.x>0.3f){
 										gameObject.transform.position=new Vector2(0.3f,gameObject.transform.position.y);}
-										if(gameObject.transform.position.x>-1.5f){
+										if(gameObject.transform.position.x<-1.5f){
 										gameObject.transform.position=new Vector2(-1.5f,gameObject.transform.position.y);}
 										if(gameObject.transform.position.y<.75f){
 											gameObject.transform.position=new Vector2(gameObject.transform.position.x,.75f);}
@@ -97,7 +98,7 @@ public class Drag8 : MonoBehaviour
 									FindObjectOfType<SceneEight> ().wait ();
 									sosF = true;
 									pasteF = false;
-									paniF  = false;
+									paniF  = true;
 								}
 								if (tagg == "bowl3") {
 									print ("Flour React Area... pani");
@@ -105,9 +106,9 @@ public class Drag8 : MonoBehaviour
 									FindObjectOfType<SceneEight>().pasteAndSos[1].GetComponent<tk2dSprite>().color = new Color (1, 1, 1, 0);
 									FindObjectOfType<SceneEight>().pasteAndSos[2].GetComponent<tk2dSprite>().color = new Color (1, 1, 1, 1);
 									FindObjectOfType<SceneEight> ().wait ();
-									paniF = true;
-									pasteF = false;
-									sosF  = false;
+									paniF = false;
+									pasteF = true;
+									sosF  = true;
 								}
 							}
 						}
@@ -138,6 +139,10 @@ public class Drag8 : MonoBehaviour
 					} else {
 						iTween.MoveTo (GameObject.Find ("ind"), new Vector2(-6f,0f), 1);
 					}
+				}
+				if (!paniF) {
+					FindObjectOfType<SceneEight> ().paniButton ();
+					paniF = true;
 				}
 				FindObjectOfType<SceneEight>().pasteAndSos[0].GetComponent<tk2dSprite>().color = new Color (1, 1, 1, 0);
 				FindObjectOfType<SceneEight>().pasteAndSos[1].GetComponent<tk2dSprite>().color = new Color (1, 1, 1, 0);

@@ -68,7 +68,7 @@ public class SceneTwo : MonoBehaviour {
     {
         yield return new WaitForSeconds(1);
         iTween.MoveTo(GameObject.Find("ind"), GameObject.Find("bowl").transform.position, 2);
-        yield return new WaitForSeconds(1);
+        yield return new WaitForSeconds(2);
         iTween.MoveTo(GameObject.Find("ind"), GameObject.Find("board").transform.position, 2);
         iTween.ScaleTo(GameObject.Find("ind"), iTween.Hash("scale", new Vector3(1.06f, 1.06f, 0), "time", 0.5f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
     }

@@ -43,13 +43,34 @@ public class RuleTests : Play
     }
 
     [Fact]
-    public void TheSpoonDeliversOnlyAfterANewDip()
+    public void TheSpoonDeliversOnceWhatItLastDippedIn()
     {
         Run("load Scene8", "touch spoon bowl1", "drag spoon -1.4 -3");
         SceneEight scene = Script<SceneEight>();
         Assert.True(scene.paste[0].activeSelf);
         Run("drag spoon 3 -3");
         Assert.False(scene.paste[1].activeSelf);
+
+        Run("touch spoon bowl3", "drag spoon -1.4 -3");
+        Assert.True(scene.pani[0].activeSelf);
+        Assert.False(scene.pani[1].activeSelf || scene.paste[1].activeSelf || scene.sos[0].activeSelf);
+    }
+
+    [Fact]
+    public void TheSpoonFollowsThePointerInsideEitherBowl()
+    {
+        Run("load Scene8");
+        GameObject spoon = GameObject.Find("spoon");
+        Input.mousePosition = spoon.transform.position;
+        spoon.SendMessage("OnMouseDown");
+        Vector3[] points = { new Vector3(-1f, 0.8f, 0f), new Vector3(-1f, -0.6f, 0f) };
+        for (int i = 0; i < points.Length; i++)
+        {
+            Run("touch spoon bowl" + (i + 1));
+            Input.mousePosition = points[i];
+            spoon.SendMessage("OnMouseDrag");
+            Assert.Equal(points[i], spoon.transform.position);
+        }
     }
 
     [Fact]
