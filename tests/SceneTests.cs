@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job, each from its scene as the example loads it.</summary>
-public class JobTests : Play
+/// <summary>Each scene played through, as the example loads it.</summary>
+public class SceneTests : Play
 {
     [Fact]
     public void SplashOpensTheMenuAtLevelZeroOnly()
