@@ -14,7 +14,7 @@ public class Drag8 : MonoBehaviour
 	private Vector3 offset;
 	bool pasteF;
 	bool paniF;
-	string tagg;
+	string bowlName;
 	bool sosF;
 	int inCounter;
 	int pastecounter;
@@ -59,9 +59,9 @@ public class Drag8 : MonoBehaviour
 					if (gameObject.transform.position.y < .92f) {
 						if (gameObject.transform.position.y > -.75f) {
 							if (gameObject.transform.position.y > -.75f) {
-								// tagg keeps the last trigger entered and is not cleared on exit,
+								// bowlName keeps the last bowl entered and is not cleared on exit,
 								// so it still matches after the spoon leaves that bowl.
-								if (tagg == "bowl2") {
+								if (bowlName == "bowl2") {
 									if (gameObject.transform.name == "spoon") {
 										if(gameObject.transform.position.x<-2.33f){
 										gameObject.transform.position=new Vector2(-2.33f,gameObject.transform.position.y);}
@@ -82,7 +82,7 @@ public class Drag8 : MonoBehaviour
 										pasteF = true;
 										paniF = true;
 									}
-									if (tagg == "bowl1") {
+									if (bowlName == "bowl1") {
 									if (gameObject.transform.name == "spoon") {
 										if(gameObject.transform.position.x>0.3f){
 										gameObject.transform.position=new Vector2(0.3f,gameObject.transform.position.y);}
@@ -100,7 +100,7 @@ public class Drag8 : MonoBehaviour
 									pasteF = false;
 									paniF  = true;
 								}
-								if (tagg == "bowl3") {
+								if (bowlName == "bowl3") {
 									print ("Flour React Area... pani");
 									FindObjectOfType<SceneEight>().pasteAndSos[0].GetComponent<tk2dSprite>().color = new Color (1, 1, 1, 0);
 									FindObjectOfType<SceneEight>().pasteAndSos[1].GetComponent<tk2dSprite>().color = new Color (1, 1, 1, 0);
@@ -161,9 +161,8 @@ public class Drag8 : MonoBehaviour
 	}
 	void OnTriggerEnter(Collider col){
 		print ("L");
-		// Stores the collider's object name, not its tag.
-		tagg = col.gameObject.name;
-		print (tagg);
+		bowlName = col.gameObject.name;
+		print (bowlName);
 	}
 
 }
