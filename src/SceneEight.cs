@@ -132,11 +132,11 @@ public class SceneEight : MonoBehaviour {
 	
 	public void wait()
 	{
-		StartCoroutine(WaotForspoon());
+		StartCoroutine(WaitForSpoon());
 		
 	}
 	
-	IEnumerator WaotForspoon()
+	IEnumerator WaitForSpoon()
 	{
 		yield return new WaitForSeconds(1f);
 		// After a one-second delay, paste draws above the spoon (7 over 6).
@@ -146,11 +146,11 @@ public class SceneEight : MonoBehaviour {
 	
 	public void wait1()
 	{
-		StartCoroutine(WaotForspoon1());
+		StartCoroutine(WaitForSpoon1());
 		
 	}
 	
-	IEnumerator WaotForspoon1()
+	IEnumerator WaitForSpoon1()
 	{
 		yield return new WaitForSeconds(1f);
 		GameObject.Find ("spoon").GetComponent<tk2dSprite> ().SortingOrder = 6;

@@ -126,11 +126,11 @@ public class SceneEight_partial : MonoBehaviour {
 	
 	public void wait()
 	{
-		StartCoroutine(WaotForspoon());
+		StartCoroutine(WaitForSpoon());
 		
 	}
 	
-	IEnumerator WaotForspoon()
+	IEnumerator WaitForSpoon()
 	{
 		yield return new WaitForSeconds(1f);
 		GameObject.Find ("spoon").GetComponent<tk2dSprite> ().SortingOrder = 6;
@@ -140,11 +140,11 @@ public class SceneEight_partial : MonoBehaviour {
 	
 	public void wait1()
 	{
-		StartCoroutine(WaotForspoon1());
+		StartCoroutine(WaitForSpoon1());
 		
 	}
 	
-	IEnumerator WaotForspoon1()
+	IEnumerator WaitForSpoon1()
 	{
 		yield return new WaitForSeconds(1f);
 		GameObject.Find ("spoon").GetComponent<tk2dSprite> ().SortingOrder = 6;
