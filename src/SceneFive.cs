@@ -118,38 +118,38 @@ public class SceneFive : MonoBehaviour {
 		yield return new WaitForSeconds(0.5f);
 		if(Name == "ind_bowl_1")
 		{
-			GameObject P1 = Instantiate(particleArray[0])as GameObject;
+			Instantiate(particleArray[0]);
 			PlayChannySound();
 			// Every valid pour blocks taps on all colliders for 3 seconds.
 			colliderManager();
 		}
 		if(Name == "ind_bowl_2")
 		{
-			GameObject P1 = Instantiate(particleArray[1])as GameObject;
+			Instantiate(particleArray[1]);
 			PlayChannySound();
 			colliderManager();
 		}
 		if(Name == "ind_bowl_3")
 		{
-			GameObject P1 = Instantiate(particleArray[2])as GameObject;
+			Instantiate(particleArray[2]);
 			PlayChannySound();
 			colliderManager();
 		}
 		if(Name == "ind_bowl_4")
 		{
-			GameObject P1 = Instantiate(particleArray[3])as GameObject;
+			Instantiate(particleArray[3]);
 			PlayChannySound();
 			colliderManager();
 		}
 		if(Name == "ind_bowl_5")
 		{
-			GameObject P1 = Instantiate(particleArray[4])as GameObject;
+			Instantiate(particleArray[4]);
 			PlayChannySound();
 			colliderManager();
 		}
 		if(Name == "ind_bowl_6")
 		{
-			GameObject P1 = Instantiate(particleArray[5])as GameObject;
+			Instantiate(particleArray[5]);
 			PlayChannySound();
 			colliderManager();
 		}
