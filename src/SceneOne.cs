@@ -26,7 +26,7 @@ public class SceneOne : MonoBehaviour {
 		iTween.MoveTo(GameObject.Find(Name),new Vector2(-10f,0f),5f);
 		counter++;
 		// With the fourth ingredient in, the pointer shows that the steer comes next.
-		if(counter == 4)
+		if(counter == items.Length)
 		{
 			iTween.MoveTo(GameObject.Find("ind"),GameObject.Find("steer").transform.position,2f);
 			iTween.ScaleTo (GameObject.Find ("ind"), iTween.Hash ("scale", new Vector3 (1.06f, 1.06f, 0f), "time", 0.5f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
