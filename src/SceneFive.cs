@@ -236,11 +236,11 @@ public class SceneFive : MonoBehaviour {
 	
 	public void _ind()
 	{
-		StartCoroutine(btn());
+		StartCoroutine(ind());
 		
 	}
 	
-	IEnumerator btn()
+	IEnumerator ind()
 	{
 		yield return new WaitForSeconds (1f);
 		iTween.MoveTo(GameObject.Find("ind"),GameObject.Find("ind_bowl_1").transform.position,2f);

@@ -188,11 +188,11 @@ public class SceneFour : MonoBehaviour {
 
     public void _ind()
     {
-        StartCoroutine(btn());
+        StartCoroutine(ind());
 
     }
 
-    IEnumerator btn()
+    IEnumerator ind()
     {
         yield return new WaitForSeconds(0.5f);
         iTween.MoveTo(GameObject.Find("ind"), GameObject.Find("plat").transform.position, 1f);

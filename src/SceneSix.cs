@@ -226,10 +226,10 @@ public class SceneSix : MonoBehaviour
 
     public void _ind()
     {
-        StartCoroutine(btn());
+        StartCoroutine(ind());
     }
 
-    IEnumerator btn()
+    IEnumerator ind()
     {
         yield return new WaitForSeconds(1f);
         iTween.MoveTo(GameObject.Find("ind"), GameObject.Find("ind_bowl_1").transform.position, 2);
