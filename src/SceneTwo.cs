@@ -5,7 +5,7 @@ using System.Collections;
 
 
 /// <summary>
-/// Dough scene. The indicator leads from bowl to board, and roller_ind brings in the roller.
+/// Rolling scene. The indicator leads from bowl to board, and roller_ind brings in the roller.
 /// </summary>
 public class SceneTwo : MonoBehaviour {
     public GameObject nextbtn;
