@@ -25,7 +25,7 @@ public class SceneOne : MonoBehaviour {
 		particles[System.Array.IndexOf(items, Name)].SetActive(false);
 		iTween.MoveTo(GameObject.Find(Name),new Vector2(-10f,0f),5f);
 		counter++;
-		// With the fourth ingredient in, the pointer shows that the steer comes next.
+		// With the last ingredient in, the pointer shows that the steer comes next.
 		if(counter == items.Length)
 		{
 			iTween.MoveTo(GameObject.Find("ind"),GameObject.Find("steer").transform.position,2f);
